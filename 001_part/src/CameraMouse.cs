@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public partial class CameraMouse : MonoBehaviour
+	{
+// Code of func Awake():
+public void  Awake (){
+	g_camera = Camera.main;   				//Get the camera
+	g_camTransform = g_camera.transform; 	//Recover the transform of the camera.
+}
+
+// Code of func Start():
+public void  Start (){
+	
+}
+
+// Code of func Update():
+public void  Update (){
+	if (ObjectToFollowMouse == null)
+		return;		//We don't do anything if the ObjectToFollowMouse is null.
+	Vector3 mousePos = Input.mousePosition;	//Get the mouse position in screen coordinates.
+	//Set the position of our object to the camera position + the mouse position (the mouse coordinates have been transformed to world space).
+	Vector3 pos = g_camera.ScreenToWorldPoint(new Vector3(mousePos.x, mousePos.y, ObjectToFollowMouse.position.z + Mathf.Abs(g_camTransform.position.z)));
+	ObjectToFollowMouse.transform.position = pos;
+}
+
+// Code of func Main():
+public void  Main (){}
+
+}
