@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class CameraMouse : MonoBehaviour
 	{
+public Transform ObjectToFollowMouse;
+Camera g_camera;
+Transform g_camTransform;
+
 // Code of func Awake():
 public void  Awake (){
 	g_camera = Camera.main;   				//Get the camera
