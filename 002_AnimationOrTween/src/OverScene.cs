@@ -15,7 +15,7 @@ public class OverScene : MonoBehaviour {
 		}
 	}
 
-	void onTriggerEnter(Collider other)
+	void OnTriggerEnter(Collider other)
 	{
 		if(other.tag == "Floor")
 		{
