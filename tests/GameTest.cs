@@ -60,6 +60,22 @@ public abstract class GameTest {
 		return g.AddComponent<Camera>();
 	}
 
+	// Module prefabs as the main scene holds them: a Modcontrol and three walls.
+	protected static GameObject[] Modules(int count) {
+		return Enumerable.Range(0, count).Select(i => {
+			GameObject module = Prefab("mod" + i, "mod");
+			GameObject[] walls = Enumerable.Range(0, 3).Select(w => Obj("wall")).ToArray();
+			foreach (GameObject wall in walls)
+				wall.transform.parent = module.transform;
+			module.AddComponent<Modcontrol>().wall = walls;
+			return module;
+		}).ToArray();
+	}
+
+	protected static int Index(GameObject module) {
+		return int.Parse(module.name.Substring(3, module.name.Length - 10));
+	}
+
 	// The player as the main scene holds it: orbiting, with its collider, body, sound and speed.
 	protected static RotateAround Player(float x = 0, float y = 0, float z = 3) {
 		GameObject g = Box("Player", x, y, z);
@@ -72,5 +88,14 @@ public abstract class GameTest {
 		player.Down_partical = Prefab("down", "down");
 		player.fsx = new[] { new AudioClip(), new AudioClip() };
 		return player;
+	}
+
+	protected static TimeBarManager Bar() {
+		var line = Add<UISprite>("line");
+		line.gameObject.AddComponent<UISlider>();
+		var bar = Add<TimeBarManager>();
+		bar.TimeLine = line;
+		bar.Ball = Add<UISprite>("ball");
+		return bar;
 	}
 }

@@ -208,22 +208,6 @@ public class JobTests : GameTest {
 		Assert.True(stage.deobj[0] == null && stage.deobj[1] == null && ui == null);
 	}
 
-	// Module prefabs as the main scene holds them: a Modcontrol and three walls.
-	static GameObject[] Modules(int count) {
-		return Enumerable.Range(0, count).Select(i => {
-			GameObject module = Prefab("mod" + i, "mod");
-			GameObject[] walls = Enumerable.Range(0, 3).Select(w => Obj("wall")).ToArray();
-			foreach (GameObject wall in walls)
-				wall.transform.parent = module.transform;
-			module.AddComponent<Modcontrol>().wall = walls;
-			return module;
-		}).ToArray();
-	}
-
-	static int Index(GameObject module) {
-		return int.Parse(module.name.Substring(3, module.name.Length - 10));
-	}
-
 	[Fact]
 	public void Job06_FloorModules() {
 		var maker = Obj("maker", z: 2).AddComponent<MODcreate>();
@@ -377,11 +361,9 @@ public class JobTests : GameTest {
 	public void Job14_TimeBar() {
 		RotateAround.isdead = false;
 		SceneCount.scenename = "Oceania";
-		var line = Add<UISprite>("line");
-		UISlider slider = line.gameObject.AddComponent<UISlider>();
-		var bar = Add<TimeBarManager>();
-		bar.TimeLine = line;
-		bar.Ball = Add<UISprite>("ball");
+		TimeBarManager bar = Bar();
+		UISprite line = bar.TimeLine;
+		UISlider slider = line.GetComponent<UISlider>();
 		StandIn.Run(2.02f);
 		Assert.Equal(0.6f, line.color.g);
 		Assert.Equal("OC_Earth_02", bar.Ball.spriteName);

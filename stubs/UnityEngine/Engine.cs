@@ -139,7 +139,8 @@ namespace UnityEngine {
 		}
 
 		public static void Step() {
-			foreach (MonoBehaviour script in Scripts()) {
+			List<MonoBehaviour> scripts = Scripts();
+			foreach (MonoBehaviour script in scripts) {
 				if (!script.started && script.enabled && script.alive) {
 					script.started = true;
 					if (script.Call("Start", null) is IEnumerator routine)
@@ -147,9 +148,9 @@ namespace UnityEngine {
 				}
 			}
 			Mouse();
-			Send("FixedUpdate");
+			Send(scripts, "FixedUpdate");
 			Triggers();
-			Send("Update");
+			Send(scripts, "Update");
 			foreach (Coroutine coroutine in coroutines.ToArray()) {
 				if (!coroutine.owner.alive)
 					coroutine.dead = true;
@@ -157,7 +158,7 @@ namespace UnityEngine {
 					coroutine.Next();
 			}
 			coroutines.RemoveAll(c => c.dead);
-			Send("LateUpdate");
+			Send(scripts, "LateUpdate");
 			foreach (var due in destroys.Where(d => d.Value <= levelTime + 1e-4).ToList()) {
 				destroys.Remove(due);
 				Kill(due.Key);
@@ -174,8 +175,8 @@ namespace UnityEngine {
 			frame++;
 		}
 
-		static void Send(string message) {
-			foreach (MonoBehaviour script in Scripts())
+		static void Send(List<MonoBehaviour> scripts, string message) {
+			foreach (MonoBehaviour script in scripts)
 				if (script.started && script.enabled && script.alive)
 					script.Call(message, null);
 		}
