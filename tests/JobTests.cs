@@ -475,7 +475,9 @@ public class JobTests : GameTest {
 		Assert.Same(board.t4, tile.renderer.material.mainTexture);
 		StandIn.Run(0.6f);
 		Assert.True(tile == null);
-		StandIn.Run(14);
+		At(19.9f);
+		Assert.True(AF.AFopen);
+		At(20.1f);
 		Assert.False(AF.AFopen);
 		Assert.Same(af.AFusual, af.center.mainTexture);
 	}
@@ -583,7 +585,7 @@ public class JobTests : GameTest {
 		var make = Add<Institate>("institate");
 		make.myfloor = Obj("myfloor").transform;
 		make.CreatePos = Enumerable.Range(0, 12).Select(i => Obj("pos",
-			x: 3.5f * (float)System.Math.Sin(System.Math.PI * i / 6), z: -3.5f * (float)System.Math.Cos(System.Math.PI * i / 6)).transform).ToArray();
+			x: 3.5f * (float)System.Math.Sin(System.Math.PI * i / 6), z: 3.5f * (float)System.Math.Cos(System.Math.PI * i / 6)).transform).ToArray();
 		GameObject good = Prefab("good", "Floor"), bad = Prefab("bad", "Floor"), ring = Prefab("floor", "ring");
 		foreach (GameObject floor in new[] { good, bad, ring })
 			floor.AddComponent<floormove>();
@@ -610,6 +612,7 @@ public class JobTests : GameTest {
 		Assert.NotNull(GameObject.Find("bad(Clone)"));
 		while (!badfloordead.dead)
 			StandIn.Step();
+		Assert.InRange(Time.timeSinceLevelLoad, 6.8f, 7.1f);
 		StandIn.Step();
 		float start = Time.timeSinceLevelLoad;
 		Assert.Equal(new Vector3(0, -0.1f, 3.3f), GameObject.Find("player(Clone)").transform.position);
