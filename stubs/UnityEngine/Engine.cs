@@ -108,7 +108,7 @@ namespace UnityEngine {
 		internal static int frame, pendingLevel = -1;
 
 		internal static IEnumerable<GameObject> Scene() { return objects.Where(g => g.live).ToList(); }
-		internal static IEnumerable<Collider> Colliders() {
+		internal static List<Collider> Colliders() {
 			return Scene().Select(g => g.GetComponent<Collider>()).Where(c => c != null).ToList();
 		}
 		static List<MonoBehaviour> Scripts() { return Scene().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList(); }
@@ -124,10 +124,10 @@ namespace UnityEngine {
 			touching.Clear();
 			mouseTarget = null;
 			levelTime = 0;
-			pendingLevel = -1;
 			Time.timeScale = 1;
 			Application.LoadLevel(0);
 			pendingLevel = -1;
+			Input.mousePosition = Vector3.zero;
 			Input.SetMouseButton(0, false);
 			Input.SetTouches();
 			PlayerPrefs.DeleteAll();
@@ -204,7 +204,7 @@ namespace UnityEngine {
 
 		// Overlapping boxes, one of them with a Rigidbody: OnTriggerEnter in the first frame, then OnTriggerStay.
 		static void Triggers() {
-			var colliders = Colliders().ToList();
+			List<Collider> colliders = Colliders();
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (Collider a in colliders.Where(c => c.rigidbody != null)) {
 				foreach (Collider b in colliders) {

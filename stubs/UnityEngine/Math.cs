@@ -18,7 +18,6 @@ namespace UnityEngine {
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		internal float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
 		internal Vector3 normalized { get { return this * (1 / magnitude); } }
-		public override string ToString() { return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z); }
 	}
 
 	public struct Quaternion {
