@@ -107,7 +107,7 @@ namespace UnityEngine {
 		internal static double levelTime;
 		internal static int frame, pendingLevel = -1;
 
-		internal static IEnumerable<GameObject> Scene() { return objects.Where(g => g.live).ToList(); }
+		internal static IEnumerable<GameObject> Scene() { return objects.Where(g => g.live); }
 		internal static List<Collider> Colliders() {
 			return Scene().Select(g => g.GetComponent<Collider>()).Where(c => c != null).ToList();
 		}
