@@ -6,9 +6,17 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts from a fresh stand-in and builds the scene objects its job needs, as a scene would hold them.
-public abstract class GameTest {
+// A script's exception, which the stand-in logs and goes on, fails the test.
+public abstract class GameTest : System.IDisposable {
+	readonly System.IO.StringWriter errors = new System.IO.StringWriter();
+
 	protected GameTest() {
+		System.Console.SetError(errors);
 		StandIn.Reset();
+	}
+
+	public void Dispose() {
+		Assert.Equal("", errors.ToString());
 	}
 
 	// Steps the stand-in until the level has run that many seconds.

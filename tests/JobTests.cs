@@ -466,7 +466,6 @@ public class JobTests : GameTest {
 		Assert.Same(af.AFt2d, tile.renderer.material.mainTexture);
 		Board board = Boarder(10);
 		StandIn.Run(0.04f);
-		board.transform.position = new Vector3(100, 0, 0);
 		Assert.Equal("FloorPlayer", tile.tag);
 		Assert.Same(board.t2, tile.renderer.material.mainTexture);
 		StandIn.Run(0.1f);
@@ -523,7 +522,9 @@ public class JobTests : GameTest {
 		StandIn.Run(6.1f);
 		Assert.True(earthwave.open);
 		Assert.All(tiles, t => Assert.Same(wave.wave, t.renderer.material.mainTexture));
-		Board board = Boarder(20);
+		Board board = Boarder(30);
+		StandIn.Run(0.1f);
+		board.transform.position = new Vector3(20, 0, 0);
 		StandIn.Run(0.1f);
 		Assert.Equal("FloorPlayer", tiles[0].tag);
 		Assert.True(tiles[0].renderer.material.color.a < 1);

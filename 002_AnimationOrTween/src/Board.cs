@@ -11,6 +11,7 @@ public class Board : MonoBehaviour {
 	public Texture2D t4; 
 	private float timerb ; 
 	private float alpha = 255;
+	private GameObject broken;
 	// Use this for initialization
 	void Start () {
 	}
@@ -31,14 +32,15 @@ public class Board : MonoBehaviour {
 		}  
 	}  
 	void OnTriggerStay(Collider other) {
-		if (earthwave.open) { 
+		if (earthwave.open && boards != null) { 
 			// Drops 10 per physics step, so from 255 it reaches 0 after about 26 steps; the tile
 			// goes 1 s after the first call anyway.
 			alpha -= 10;
 			boards.renderer.material.color = new Color(1, 1, 1, alpha / 255f);  
 			Destroy (boards, 1);
 		}
-		if (AF.AFopen) { 
+		if (AF.AFopen && boards != null && boards != broken) { 
+			broken = boards;
 			StartCoroutine ("af"  );   
 			print ("GG");
 		} 
