@@ -492,6 +492,12 @@ public class JobTests : GameTest {
 		Assert.Equal(5f, rotate_Y.sensetive);
 		StandIn.Run(15);
 		Assert.Equal(10f, rotate_Y.sensetive);
+		rotate_Y.move = true;
+		var turn = Add<rotate_Y>();
+		turn.plane = Obj("plane");
+		Input.SetTouches(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, -1) });
+		StandIn.Step();
+		Assert.Equal(17f, turn.plane.transform.rotation.eulerAngles.y, 3);
 		StandIn.Run(2.3f);
 		Assert.True(boss != null);
 		StandIn.Run(0.2f);

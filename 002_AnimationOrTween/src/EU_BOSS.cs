@@ -4,6 +4,7 @@ using System.Collections;
 public class EU_BOSS : MonoBehaviour {
 	float timer;
 	float alpha = 255f;
+	bool slowed;
 	
 	void Start() {
 		
@@ -15,8 +16,9 @@ public class EU_BOSS : MonoBehaviour {
 		{
 			transform.Translate (0f, 0f, 0.14f * Time.deltaTime);
 		}
-		if(timer > 3f)
+		if(timer > 3f && !slowed)
 		{
+			slowed = true;
 			rotate_Y.sensetive = 5f;
 			StartCoroutine("disapper");
 		}
