@@ -227,6 +227,8 @@ public class JobTests : GameTest {
 		Assert.All(source.wall, w => Assert.True(w != null));
 		StandIn.Run(1);
 		Assert.Null(newest.gameObject.GetComponent<Modcontrol>());
+		At(53);
+		Assert.Equal(26, GameObject.FindGameObjectsWithTag("mod").Length);
 	}
 
 	[Fact]

@@ -64,8 +64,8 @@ public class MODcreate : MonoBehaviour {
 		{
 			x = Random.Range (0,35);
 			floor();
-			yield return new WaitForSeconds (second);
 		}
+		yield return new WaitForSeconds (second);
 		StartCoroutine("LV1");
 	}
 
