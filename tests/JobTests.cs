@@ -628,6 +628,7 @@ public class JobTests : GameTest {
 		Assert.Equal(1, Institate.TPcount);
 		At(start + 1.5f);
 		Assert.Equal(2, Institate.TPcount);
+		Assert.False(Institate.restart);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("ring"));
 		At(start + 2.5f);
 		GameObject[] rings = GameObject.FindGameObjectsWithTag("ring");

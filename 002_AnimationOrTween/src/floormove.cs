@@ -31,7 +31,7 @@ public class floormove : MonoBehaviour
 		else if (Institate.movenow == true) {
 			transform.Translate (0, 0, -0.8f * Time.deltaTime);
 				}
-		else if (Institate.restart == true) {
+		if (Institate.restart == true) {
 			StartCoroutine ("Scale");
 			StartCoroutine ("Speedup");
 			Institate.restart = false;
