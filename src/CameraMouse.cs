@@ -8,18 +8,15 @@ public Transform ObjectToFollowMouse;
 Camera g_camera;
 Transform g_camTransform;
 
-// Code of func Awake():
 public void  Awake (){
 	g_camera = Camera.main;   				//Get the camera
 	g_camTransform = g_camera.transform; 	//Recover the transform of the camera.
 }
 
-// Code of func Start():
 public void  Start (){
 	
 }
 
-// Code of func Update():
 public void  Update (){
 	if (ObjectToFollowMouse == null)
 		return;		//We don't do anything if the ObjectToFollowMouse is null.
@@ -29,7 +26,6 @@ public void  Update (){
 	ObjectToFollowMouse.transform.position = pos;
 }
 
-// Code of func Main():
 public void  Main (){}
 
 }
