@@ -102,8 +102,6 @@ static class Program {
 		africa.AFt2d = africa.AFBurning = africa.AFusual = new Texture2D(1, 1);
 		africa.floor_2dis = distance;
 		var asia = boss[5].AddComponent<example>();
-		asia.A = Obj("A").transform;
-		asia.B = Obj("B").transform;
 		asia.bossAsia = Obj("bossAsia", active: false);
 		asia.ex = Obj("ex");
 		asia.cam = cam;

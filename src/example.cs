@@ -24,9 +24,6 @@ public class example : MonoBehaviour {
 	void Update () { 
         timer += Time.deltaTime;
 
-        Vector3 A = this.A.position;
-        Vector3 B = this.B.position;
-
         // For the first 5 s the boss moves 0.125 units per second, and every frame starts another
         // camMove chain.
         if (timer < 5 && !open) {

@@ -511,8 +511,6 @@ public class JobTests : GameTest {
 		AF.AFopen = false;
 		earthwave.open = false;
 		var asia = Add<example>("asia");
-		asia.A = Obj("A").transform;
-		asia.B = Obj("B").transform;
 		asia.bossAsia = Hidden("bossAsia");
 		asia.ex = Obj("ex");
 		asia.cam = Obj("cam");
