@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class BulletMove : MonoBehaviour {
-	private float y = 1f;
+	private float speed = 1f;
 
 	// Use this for initialization
 	void Start () {
@@ -12,7 +12,7 @@ public class BulletMove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Moves 1 unit per second along local -z, so the yaw given at spawn sets its path.
-		transform.Translate(0, 0,  -y * Time.deltaTime); 
+		transform.Translate(0, 0,  -speed * Time.deltaTime); 
  
 	}
 

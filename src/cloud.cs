@@ -4,8 +4,8 @@ public class cloud : MonoBehaviour {
 
 	float timer ;  
 	public GameObject ice ; 
-    bool clound;
-	private float y = 0.5f; 
+    bool stopped;
+	private float speed = 0.5f; 
 	// Use this for initialization
 	void Start () {
 		} 
@@ -16,11 +16,11 @@ public class cloud : MonoBehaviour {
 	 
          // Moves forward 0.5 units per second for the first 3 s, then stops; ice is removed at 6
          // s.
-         if (!clound) {
-            transform.Translate(0, 0, y * Time.deltaTime);  
+         if (!stopped) {
+            transform.Translate(0, 0, speed * Time.deltaTime);  
 
             if (timer >= 3) {
-                clound = true;
+                stopped = true;
             }
 
 		} 
