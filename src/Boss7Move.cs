@@ -39,7 +39,7 @@ public class Boss7Move : MonoBehaviour {
 	{  
 		StartCoroutine (activeBoss (5.0f));   
 		yield return new WaitForSeconds (3);  
-		StartCoroutine (Bulletshoot (2.0f)); 
+		StartCoroutine (Cloudspawn (2.0f)); 
 		yield return new WaitForSeconds(9); 	 
 		yield return new WaitForSeconds(2);		
 		StartCoroutine (startdis (2.0f)); 		
@@ -49,7 +49,7 @@ public class Boss7Move : MonoBehaviour {
 		yield return new WaitForSeconds(5);			
 	}  
 	
-	IEnumerator Bulletshoot(float waitTime) {  
+	IEnumerator Cloudspawn(float waitTime) {  
 		Instantiate (_clound,new Vector3(0, 6.5f, 0), Quaternion.Euler (new Vector3 (0,0, 0f))); 
 		 
 		yield return new WaitForSeconds(3);		
