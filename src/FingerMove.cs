@@ -3,7 +3,7 @@ using UnityEngine;
 public class FingerMove : MonoBehaviour {
  public GameObject center;
 	private float angle;
-	private float recordAngle,i,flash=0;
+	private float recordAngle,dragAngle,downAngle=0;
 	private Quaternion rotation=Quaternion.identity;
 	// Use this for initialization
 	void Start () {
@@ -19,21 +19,21 @@ public class FingerMove : MonoBehaviour {
 	void OnMouseDrag()
 	{
 		angle = angleCount();
-				i = angle - flash;
-				rotation.eulerAngles=new Vector3(0,0-(recordAngle+i),0);
+				dragAngle = angle - downAngle;
+				rotation.eulerAngles=new Vector3(0,0-(recordAngle+dragAngle),0);
 				center.transform.rotation = rotation;//被控物體之方向
 			
 	
 	}
 	void OnMouseDown()
 	{
-		 flash=angleCount();
+		 downAngle=angleCount();
 
 	}
 	void OnMouseUp()
 	{
 	
-		recordAngle =recordAngle+i;
+		recordAngle =recordAngle+dragAngle;
 	}
 	float angleCount()
 	{
