@@ -5,7 +5,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// One test for each job of shared/JOBS.md, numbered as there.
+// One test for each job the game does.
 public class JobTests : GameTest {
 	class SpeedProbe : NcEffectBehaviour {
 		public float rate;
@@ -13,7 +13,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job01_TitleAnimation() {
+	public void TitleAnimation() {
 		var title = Add<Amim>();
 		title.round = Obj("round");
 		title.Logo = Hidden("Logo");
@@ -28,7 +28,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job02_MenuPanelsAndMusic() {
+	public void MenuPanelsAndMusic() {
 		var menu = Add<Button>("menu");
 		GameObject[] panels = { menu.sound = Obj("sound"), menu.Level = Obj("Level"), menu.inter = Obj("inter") };
 		menu.first = Hidden("first");
@@ -62,7 +62,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job03_SceneRouting() {
+	public void SceneRouting() {
 		Add<Button>("menu").gameObject.SendMessage("playgame");
 		Assert.Equal("main", Loading.scenename);
 		Assert.Equal(3, Application.loadedLevel);
@@ -107,7 +107,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job04_Pause() {
+	public void Pause() {
 		rotate_Y.move = true;
 		var pause = Add<pause_btn>("paubtn");
 		pause.pausepanel = Hidden("pausepanel");
@@ -133,7 +133,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job05_StageProgression() {
+	public void StageProgression() {
 		RotateAround.isdead = false;
 		GameObject stageObject = Obj("stage");
 		AudioSource music = stageObject.AddComponent<AudioSource>();
@@ -209,7 +209,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job06_FloorModules() {
+	public void FloorModules() {
 		var maker = Obj("maker", z: 2).AddComponent<MODcreate>();
 		maker.mod = Modules(74);
 		maker.myfloor = Obj("board").transform;
@@ -232,7 +232,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job07_Player() {
+	public void PlayerOrbitsAndDies() {
 		RotateAround.isdead = false;
 		rotate_Y.move = true;
 		floor_type.runspd = 1;
@@ -252,7 +252,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job08_TouchTurn() {
+	public void TouchTurn() {
 		rotate_Y.move = true;
 		rotate_Y.sensetive = 2;
 		var turn = Add<rotate_Y>();
@@ -266,7 +266,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job09_MouseAim() {
+	public void MouseAim() {
 		RotateAround.isdead = false;
 		Eye(0, 10, 0, 90);
 		Box("ground").transform.localScale = new Vector3(20, 0.1f, 20);
@@ -290,7 +290,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job10_DragTurn() {
+	public void DragTurn() {
 		Eye(3, 10, 0, 90);
 		Input.mousePosition = new Vector3(400, 300, 0);
 		GameObject center = Obj("center");
@@ -312,7 +312,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job11_FollowTheMouse() {
+	public void FollowTheMouse() {
 		Eye(0, 0, -10, 0);
 		var follow = Add<CameraMouse>();
 		follow.ObjectToFollowMouse = Obj("cursor").transform;
@@ -325,7 +325,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job12_TapEffect() {
+	public void TapEffect() {
 		Eye(0, 10, 0, 90);
 		Box("ground", 1, 0, 0).transform.localScale = new Vector3(20, 0.1f, 20);
 		var tap = Add<Finger_Partical>();
@@ -340,7 +340,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job13_PlayerSprite() {
+	public void PlayerSprite() {
 		SceneCount.scenename = "Africa";
 		var run = Add<Run>();
 		run.gameObject.AddComponent<Renderer>();
@@ -360,7 +360,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job14_TimeBar() {
+	public void TimeBar() {
 		RotateAround.isdead = false;
 		SceneCount.scenename = "Oceania";
 		TimeBarManager bar = Bar();
@@ -380,7 +380,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job15_OceaniaBoss() {
+	public void OceaniaBoss() {
 		var boss = Add<Boss4Move>("boss");
 		boss.gameObject.AddComponent<Renderer>();
 		boss.syboss = Hidden("syboss");
@@ -409,7 +409,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job16_AntarcticaBoss() {
+	public void AntarcticaBoss() {
 		var boss = Add<Boss7Move>("boss");
 		boss.spboss = Hidden("spboss");
 		boss.spboss.AddComponent<Renderer>();
@@ -447,7 +447,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job17_AfricaBoss() {
+	public void AfricaBoss() {
 		AF.AFopen = false;
 		earthwave.open = false;
 		var af = Add<AF>("af");
@@ -484,7 +484,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job18_EuropeBoss() {
+	public void EuropeBoss() {
 		rotate_Y.sensetive = 1;
 		var boss = Add<EU_BOSS>();
 		StandIn.Run(3);
@@ -507,7 +507,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job19_AsiaBoss() {
+	public void AsiaBoss() {
 		AF.AFopen = false;
 		earthwave.open = false;
 		var asia = Add<example>("asia");
@@ -541,7 +541,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job20_Tutorial() {
+	public void Tutorial() {
 		TeachingMOD.compelete = false;
 		var teach = Add<TeachingMOD>("teach");
 		teach.myfloor = Obj("floor").transform;
@@ -585,7 +585,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job21_TutorialFloors() {
+	public void TutorialFloors() {
 		badfloordead.dead = false;
 		Institate.TPcount = 0;
 		Institate.movenow = true;
@@ -641,7 +641,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job22_RisingFloor() {
+	public void RisingFloor() {
 		RotateAround.myY = 10;
 		var rising = Box("rising").AddComponent<floormove2>();
 		rising.gameObject.AddComponent<Rigidbody>();
@@ -659,7 +659,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job23_GameOver() {
+	public void GameOver() {
 		RotateAround.footcount = 10;
 		var over = Add<foot>("over");
 		over.floor = Add<UILabel>("floor");
@@ -691,7 +691,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job24_HighScores() {
+	public void HighScores() {
 		foreach (int score in new[] { 5, 9, 7 }) {
 			foot._score = score;
 			foot.SaveHighScores(string.Empty);
@@ -704,7 +704,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job25_Spikes() {
+	public void Spikes() {
 		RotateAround.isdead = false;
 		GameObject[] spikes = Enumerable.Range(0, 5).Select(i => Hidden("spike")).ToArray();
 		At(3.1f);
@@ -724,7 +724,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job26_AmbientMotion() {
+	public void AmbientMotion() {
 		Time.timeScale = 0;
 		Add<timescale>();
 		var bird = Add<OC_bird>();
@@ -748,7 +748,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job27_Effects() {
+	public void Effects() {
 		var parent = Obj("parent");
 		var link = Obj("link");
 		var spark = Obj("spark");
